@@ -49,7 +49,7 @@ namespace OfficialWap.Web
                                                                                                              // 会员账户名称不可为空
             if (registerRename == "1" && string.IsNullOrWhiteSpace(realname))
             {
-                MessageBox.Show(this, "会员账户名称不可为空！");
+                ShowAndRedirect(this, "会员账户名称不可为空！", null);
                 return;
             }
 
@@ -131,11 +131,11 @@ namespace OfficialWap.Web
                     long other = Convert.ToInt64(infoSet.Tables[0].Rows[0]["other"]);
                     msg = string.Format("会员名【{0}】注册成功。{1}", HttpUtility.HtmlEncode(username),
                         other > 0 ? string.Format("<br/><font color=\"red\">您。新热门彩种已上线，每投注满500送优惠10元哦</font>", other.ToString()) : "");
-                    MessageBox.ShowAndRedirect(this, msg, "Index_Default.aspx");
+                    ShowAndRedirect(this, msg, "Index_Default.aspx");
                     break;
             }
 
-            MessageBox.Show(this, msg);
+            ShowAndRedirect(this, msg, null);
         }
 
         protected void butSubmit_Click(object sender, EventArgs e)

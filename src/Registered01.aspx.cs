@@ -60,7 +60,7 @@ namespace OfficialWap.Web
             }
             catch (Exception)
             {
-                MessageBox.ShowAndRedirect(this, "您访问的页面不存在", "~/index.aspx");
+                ShowAndRedirect(this, "您访问的页面不存在", "~/index.aspx");
                 return;
             }
             rname.Value = agentAccount;
@@ -77,7 +77,7 @@ namespace OfficialWap.Web
             string recommed = GetReferrerAccount(uid);//推荐人
             if (string.IsNullOrWhiteSpace(recommed))
             {
-                MessageBox.ShowAndRedirect(this, "您访问的页面不存在", "~/index.aspx");
+                ShowAndRedirect(this, "您访问的页面不存在", "~/index.aspx");
                 return;
             }
 
@@ -153,10 +153,10 @@ namespace OfficialWap.Web
                     DataSet ds = infoBLL.GetModelInfo(0, uname1);
                     long gameId = Convert.ToInt64(ds.Tables[0].Rows[0]["UserID"]);
                     sms = string.Format("注册成功，账号：{0}{1}", uname1, gameId > 0L ? string.Format("，ID：{0}", gameId.ToString()) : "");
-                    MessageBox.ShowAndRedirect(this, sms, "~/index.aspx");
+                    ShowAndRedirect(this, sms, "~/index.aspx");
                     break;
             }
-            MessageBox.ShowAndRedirect(this, sms, "Registered01.aspx?uid=" + uid);
+            ShowAndRedirect(this, sms, "Registered01.aspx?uid=" + uid);
         }
         protected void butSubmit_Click(object sender, EventArgs e)
         {

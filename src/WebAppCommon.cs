@@ -49,9 +49,7 @@ namespace OfficialWap.Web
                         if (i + 1 <= rowlist.Count)
                         {
                             DataRow row = rowlist[i];
-                            // Only arguments {0} (article_id) and {1} are used by this format; the
-                            // title and date arguments are passed but never appear in the output.
-                            strnews.Append(string.Format("<li class='con_item'><a href='Article-1-{0}'>{1}</a></li>", row["article_id"], row["article_id"].ToString() == "1" ? "color:#cc0000;" : "", row["article_title"], Convert.ToDateTime(row["addtime"]).ToString("MM-dd")));
+                            strnews.Append(string.Format("<li class='con_item'><a href='News.aspx?id={0}' style='{1}'>{2}</a><span>{3}</span></li>", row["Id"], row["Id"].ToString() == "1" ? "color:#cc0000;" : "", row["Title"], Convert.ToDateTime(row["UpdateTime"]).ToString("MM-dd")));
                         }
                         else
                         {
