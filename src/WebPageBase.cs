@@ -108,10 +108,10 @@ namespace OfficialWap.Web
             // string literal.
             string script = "<script alog='dev'>alert('" + msg + "');";
             if (!string.IsNullOrEmpty(url))
-                script += "window.location.href='" + url + "';";
+                script += "window.location.href='" + page.ResolveUrl(url) + "';";
             // The fixed key "message" means only the first call per page type in a request
             // registers a block; later calls are ignored.
-            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "message", script);
+            page.ClientScript.RegisterClientScriptBlock(page.GetType(), "message", script + "</script>");
         }
 
 
