@@ -47,6 +47,7 @@ namespace OfficialWap.Web
             string password = DEncrypt.TextEncrypt.MD5EncryptPassword(passwordText.Value.Trim()); //密码不区分大小写
             string realname = !string.IsNullOrEmpty(rname.Value) ? rname.Value.Trim() : string.Empty; //真实姓名
                                                                                                              // 会员账户名称不可为空
+            registerRename = WebAppCommon.GetSystemSetValueForCache("RegisterRename");
             if (registerRename == "1" && string.IsNullOrWhiteSpace(realname))
             {
                 ShowAndRedirect(this, "会员账户名称不可为空！", null);

@@ -89,11 +89,8 @@ namespace OfficialWap.Web
                 else
                 {
                     returnValue = otherBaseBll.GetSystemSetValueByName(systemSetKey.ToString());
+                    DataCache.SetCacheSecond(systemSetKey, returnValue, 900, Cache.NoSlidingExpiration);
                 }
-                // Writes back on every call, hits included, so a key that is read at least once
-                // every 900 seconds keeps its cached value and the database is never reread for
-                // it.
-                DataCache.SetCacheSecond(systemSetKey, returnValue, 900, Cache.NoSlidingExpiration);
                 return returnValue;
             }
             catch (Exception)

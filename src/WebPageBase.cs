@@ -67,8 +67,7 @@ namespace OfficialWap.Web
             var result = false;
             var agentValues = mobileAgentValues;
 
-            // A null user agent throws here, so callers must pass a non-null string.
-            userAgent = userAgent.ToLower();
+            userAgent = (userAgent ?? string.Empty).ToLower();
             foreach (string item in agentValues)
             {
                 if (userAgent.Contains(item))
@@ -85,7 +84,7 @@ namespace OfficialWap.Web
         public static bool IsIPhone(string userAgent)
         {
             var agentValues = iphoneAgentValues;
-            userAgent = userAgent.ToLower();
+            userAgent = (userAgent ?? string.Empty).ToLower();
             foreach (string item in agentValues)
             {
                 if (userAgent.Contains(item))
