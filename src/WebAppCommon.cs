@@ -60,7 +60,7 @@ namespace OfficialWap.Web
                     // The list is cached only when the query returned rows, so an empty result is
                     // fetched again on every call; the 900-second absolute expiry means edits to
                     // news show up within 15 minutes.
-                    DataCache.SetCacheSecond(FileCacheType.IndexNews.ToString(), indexnews, 900, Cache.NoSlidingExpiration);
+                    DataCache.SetCacheSecond(FileCacheType.IndexNews.ToString(), indexnews, (int)FileCacheExpire.IndexNews, Cache.NoSlidingExpiration);
                 }
                 return indexnews;
             }
@@ -81,15 +81,15 @@ namespace OfficialWap.Web
                 string returnValue = string.Empty;
                 // Read through HttpContext.Current, so this must run inside a request; outside one
                 // the exception is swallowed and an empty string is returned.
-                object o = HttpContext.Current.Cache.Get(systemSetKey.ToString());
+                object o = HttpContext.Current.Cache.Get(systemSetKey);
                 if (o != null)
                 {
                     returnValue = o.ToString();
                 }
                 else
                 {
-                    returnValue = otherBaseBll.GetSystemSetValueByName(systemSetKey.ToString());
-                    DataCache.SetCacheSecond(systemSetKey, returnValue, 900, Cache.NoSlidingExpiration);
+                    returnValue = otherBaseBll.GetSystemSetValueByName(systemSetKey);
+                    DataCache.SetCacheSecond(systemSetKey, returnValue, (int)FileCacheExpire.SystemSetValue, Cache.NoSlidingExpiration);
                 }
                 return returnValue;
             }
@@ -148,7 +148,7 @@ namespace OfficialWap.Web
                         }
                     }
                     indexgames = strgames.ToString();
-                    DataCache.SetCacheSecond(FileCacheType.IndexGames.ToString(), indexgames, 900, Cache.NoSlidingExpiration);
+                    DataCache.SetCacheSecond(FileCacheType.IndexGames.ToString(), indexgames, (int)FileCacheExpire.IndexGames, Cache.NoSlidingExpiration);
                     return indexgames;
                 }
 
