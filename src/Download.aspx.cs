@@ -24,25 +24,25 @@ namespace OfficialWap.Web
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            string qRCodelink = string.Empty, androidLink;
+            string downloadLink = string.Empty, androidLink;
 
             if (IsIPhone(Request.UserAgent))
             {
-                qRCodelink = WebAppCommon.GetSystemSetValueForCache("AppleDownloand");
+                downloadLink = WebAppCommon.GetSystemSetValueForCache("AppleDownloand");
                 androidLink = WebAppCommon.GetSystemSetValueForCache("QRcodeDownload");
 
                 // Only when the QRcodeDownload setting is non-empty does an iPhone get
                 // ShowAndRedirects with both links; otherwise it falls through to the
                 // AppleDownloand redirect.
-                if (!string.IsNullOrEmpty(androidLink)) { ShowAndRedirects(this, new DownloadSystemSet().AndroidDownload + androidLink, qRCodelink); return; };
+                if (!string.IsNullOrEmpty(androidLink)) { ShowAndRedirects(this, new DownloadSystemSet().AndroidDownload + androidLink, downloadLink); return; };
             }
             else
             {
-                qRCodelink = WebAppCommon.GetSystemSetValueForCache("CommonDownload");
+                downloadLink = WebAppCommon.GetSystemSetValueForCache("CommonDownload");
                 
             }
             // The true argument ends the response here, so nothing after this runs.
-            Response.Redirect(qRCodelink, true);
+            Response.Redirect(downloadLink, true);
          }
 
         /// <summary>

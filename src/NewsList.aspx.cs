@@ -32,28 +32,28 @@ namespace OfficialWap.Web
         /// </summary>
         protected void BindData()
         {
-            DataSet Y = OfficialBLL.GetNewsList(1, 20, 1, 2);
-            DataRowCollection rows = Y.Tables[0].Rows;
-            StringBuilder O= new StringBuilder();
+            DataSet DS = OfficialBLL.GetNewsList(1, 20, 1, 2);
+            DataRowCollection rows = DS.Tables[0].Rows;
+            StringBuilder strnews = new StringBuilder();
             // Always emits exactly five items; when fewer rows come back, the missing slots are
             // filled with empty borderNone items, so with two rows you get two links and three
             // blanks.
-            for (int w = 0; w < 5; w++)
+            for (int i = 0; i < 5; i++)
             {
                 // Pads the list when the row count falls short of the current slot.
-                if ((w + 1) > rows.Count)
+                if ((i + 1) > rows.Count)
                 {
-                    O.Append(string.Format("<li class=\"borderNone\"></li>"));
+                    strnews.Append(string.Format("<li class=\"borderNone\"></li>"));
                 }
                 else
                 {
-                    DataRow dr = rows[w];
+                    DataRow dr = rows[i];
                     // Throws if UpdateTime is null or not a date. The title is inserted without
                     // encoding.
-                    O.Append(string.Format("<li><a href=\"News.aspx?id={0}\"><h3>{1}</h3><p>{2}</p></a></li>", dr["Id"], dr["Title"], Convert.ToDateTime(dr["UpdateTime"]).ToString("yyyy-MM-dd")));
+                    strnews.Append(string.Format("<li><a href=\"News.aspx?id={0}\"><h3>{1}</h3><p>{2}</p></a></li>", dr["Id"], dr["Title"], Convert.ToDateTime(dr["UpdateTime"]).ToString("yyyy-MM-dd")));
                 }
             }
-            NewsListUl.InnerHtml = O.ToString(); 
+            NewsListUl.InnerHtml = strnews.ToString(); 
            
         }
         /// <summary>

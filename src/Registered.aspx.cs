@@ -80,14 +80,14 @@ namespace OfficialWap.Web
                         }
                         else
                         {
-                            QNNetwork.Model.Members mm = membBLL.GetModel(realname);
-                            if (mm == null)
+                            QNNetwork.Model.Members memberModel = membBLL.GetModel(realname);
+                            if (memberModel == null)
                             {
                                 result = -1;
                             }
                             else
                             {
-                                agentID = mm.belongsAgent;
+                                agentID = memberModel.belongsAgent;
                             }
                         }
                     }

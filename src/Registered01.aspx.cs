@@ -38,7 +38,6 @@ namespace OfficialWap.Web
                 if (!string.IsNullOrEmpty(uid))
                 {
                     //根据代理商ID获得代理商账号
-                    Members mem = new Members();
                     ProxyInfo proxyInfo = new ProxyInfo();
                     int agentId;
                     string agentIdText = DEncrypt.DESEncrypt.Decrypt(uid);
@@ -72,10 +71,10 @@ namespace OfficialWap.Web
         protected void SubmitRegister()
         {
             string uid = uidhidden.Value;//直接推荐人
-            string uname1 = ((string)uname.Value).Trim();//账号
-            string upass = DEncrypt.TextEncrypt.MD5EncryptPassword(((string)passwordText.Value).Trim());//密码
-            string recommed = GetReferrerAccount(uid);//推荐人
-            if (string.IsNullOrWhiteSpace(recommed))
+            string username = uname.Value.Trim();//账号
+            string password = DEncrypt.TextEncrypt.MD5EncryptPassword(passwordText.Value.Trim());//密码
+            string referrerAccount = GetReferrerAccount(uid);//推荐人
+            if (string.IsNullOrWhiteSpace(referrerAccount))
             {
                 ShowAndRedirect(this, "您访问的页面不存在", "~/index.aspx");
                 return;
@@ -84,79 +83,79 @@ namespace OfficialWap.Web
             int sex = proxyRadio.Checked ? 0 : 1;
             string ip = HttpContext.Current.Request.UserHostAddress;
 
-            string sms = "";
-            int mt = 0;
+            string msg = "";
+            int result = 0;
             Members memBLL = new Members();
             ProxyInfo proxyBLL = new ProxyInfo();
-            if (proxyBLL.GetModel(uname1) != null)
+            if (proxyBLL.GetModel(username) != null)
             {
-                mt = 1;
+                result = 1;
             }
-            else if (memBLL.Exists(uname1))
+            else if (memBLL.Exists(username))
             {
-                mt = 1;
+                result = 1;
             }
             else
             {
                 try
                 {
                     int agentId = 0;
-                    if (!string.IsNullOrEmpty(recommed))
+                    if (!string.IsNullOrEmpty(referrerAccount))
                     {
-                        QNNetwork.Model.ProxyInfo proxyModel = proxyBLL.GetModel(recommed);
+                        QNNetwork.Model.ProxyInfo proxyModel = proxyBLL.GetModel(referrerAccount);
                         if (proxyModel != null)
                         {
                             agentId = proxyModel.ProxyID;
                         }
                         else
                         {
-                            QNNetwork.Model.Members memberModel = memBLL.GetModel(recommed);
+                            QNNetwork.Model.Members memberModel = memBLL.GetModel(referrerAccount);
                             if (memberModel != null)
                             {
                                 agentId = memberModel.belongsAgent;
                             }
                             else
                             {
-                                mt = -1;
+                                result = -1;
                             }
                         }
                     }
-                    if (mt != -1)
+                    if (result != -1)
                     {
-                        mt = memBLL.AddMemberToGameUser(uname1, upass, recommed, string.Empty, string.Empty, sex, agentId, ip, string.Empty, "", GameRequest.GetNetworkMAC());
+                        result = memBLL.AddMemberToGameUser(username, password, referrerAccount, string.Empty, string.Empty, sex, agentId, ip, string.Empty, "", GameRequest.GetNetworkMAC());
                     }
                 }
                 catch (Exception ex)
                 {
-                    sms = "注册失败." + ex.Message;
-                    mt = 2;
+                    msg = "注册失败." + ex.Message;
+                    result = 2;
                 }
             }
-            switch (mt)
+            switch (result)
             {
                 case -1:
-                    sms = "推荐人不存在或者不是代理商或者未通过审核";
+                    msg = "推荐人不存在或者不是代理商或者未通过审核";
                     break;
                 case 0:
-                    sms = "用户信息添加失败";
+                    msg = "用户信息添加失败";
                     break;
                 case 1:
-                    sms = "账号已经存在，换个新账号进行注册";
+                    msg = "账号已经存在，换个新账号进行注册";
                     break;
                 case 2:
                     break;
                 case 8:
-                    sms = "注册成功";
+                    msg = "注册成功";
                     break;
                 default:
                     Members infoBLL = new Members();
-                    DataSet ds = infoBLL.GetModelInfo(0, uname1);
+                    DataSet ds = infoBLL.GetModelInfo(0, username);
                     long gameId = Convert.ToInt64(ds.Tables[0].Rows[0]["UserID"]);
-                    sms = string.Format("注册成功，账号：{0}{1}", uname1, gameId > 0L ? string.Format("，ID：{0}", gameId.ToString()) : "");
-                    ShowAndRedirect(this, sms, "~/index.aspx");
+                    msg = string.Format("注册成功，账号：{0}{1}", username, gameId > 0L ? string.Format("，ID：{0}", gameId.ToString()) : "");
+                    ShowAndRedirect(this, msg, "~/index.aspx");
                     break;
             }
-            ShowAndRedirect(this, sms, "Registered01.aspx?uid=" + uid);
+            ShowAndRedirect(this, msg, "Registered01.aspx?uid=" + uid);
         }
         protected void butSubmit_Click(object sender, EventArgs e)
         {

@@ -40,21 +40,21 @@ namespace OfficialWap.Web
         /// <summary>
         /// 获取页面网站title时附加站点名称
         /// </summary>
-        /// <param name="partialTital">指定的title前部分内容</param>
+        /// <param name="partialTitle">指定的title前部分内容</param>
         /// <returns></returns>
-        public static string GetWebTitle(string partialTital)
+        public static string GetWebTitle(string partialTitle)
         {
-            if (!string.IsNullOrWhiteSpace(partialTital) && !string.IsNullOrWhiteSpace(webName))
+            if (!string.IsNullOrWhiteSpace(partialTitle) && !string.IsNullOrWhiteSpace(webName))
             {
                 // IndexOf returns 0 when the marker is at the start and -1 when absent; both put
                 // the site name in front, and only a marker further inside puts it at the end.
-                if (partialTital.IndexOf(ResourceStrings.Decoder.GetString(804)) <= 0)
-                    partialTital = webName + partialTital;
+                if (partialTitle.IndexOf(ResourceStrings.Decoder.GetString(804)) <= 0)
+                    partialTitle = webName + partialTitle;
                 else
-                    partialTital = partialTital + webName;
+                    partialTitle = partialTitle + webName;
             }
 
-            return partialTital;
+            return partialTitle;
         }
 
         /// <summary>
@@ -64,28 +64,22 @@ namespace OfficialWap.Web
         /// <returns></returns>
         public static bool IsMobile(string userAgent)
         {
-            var result = false;
-            var agentValues = mobileAgentValues;
-
             userAgent = (userAgent ?? string.Empty).ToLower();
-            foreach (string item in agentValues)
+            foreach (string item in mobileAgentValues)
             {
                 if (userAgent.Contains(item))
                 {
-                    result = true;
-                    return result;
+                    return true;
                 }
             }
 
-            result = false;
-            return result;
+            return false;
         }
 
         public static bool IsIPhone(string userAgent)
         {
-            var agentValues = iphoneAgentValues;
             userAgent = (userAgent ?? string.Empty).ToLower();
-            foreach (string item in agentValues)
+            foreach (string item in iphoneAgentValues)
             {
                 if (userAgent.Contains(item))
                 {
